@@ -10,6 +10,11 @@ namespace Wortuhr
     {
 
 
+        /// <summary>
+        /// Die zuletzt angezeigte Minute; -1, solange noch keine angezeigt wurde.
+        /// </summary>
+        private int letzteMinute = -1;
+
         public ScreenSaverForm(int scrn)
         {
             InitializeComponent();
@@ -157,7 +162,7 @@ namespace Wortuhr
             }
 
             // Timer für die Aktualisierung der Uhrzeit starten
-            var t1 = new System.Windows.Forms.Timer();
+            var t1 = new System.Windows.Forms.Timer(this.components);
             // The first update comes one interval after loading. Until then the letters keep the
             // grey set while the grid was built.
             t1.Interval = 1000; // Intervall, wann die Uhrzeit aktualisiert wird
@@ -205,6 +210,13 @@ namespace Wortuhr
         private void t1_Tick(object sender, EventArgs e)
         {
             int i;
+            // Schaltet die Minute um, läuft zuerst die Animation; die Minute wird vorher gemerkt,
+            // damit ein Tick während der Animation sie nicht erneut startet.
+            if (System.DateTime.Now.Minute != this.letzteMinute)
+            {
+                this.letzteMinute = System.DateTime.Now.Minute;
+                animation();
+            }
             // Every tick first resets all letters to the inactive colour, so nothing lit for the
             // previous minute stays on. ES is lit on every tick.
             for (i = 0; i < 144; i++)
