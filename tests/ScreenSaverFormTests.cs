@@ -65,17 +65,17 @@ namespace Wortuhr.Tests
             DateTime utc = DateTime.UtcNow;
             int offset = ((hour * 60 + minute - utc.Hour * 60 - utc.Minute) % 1440 + 2160) % 1440 - 720;
             byte[] tzif = new byte[54];
-            Encoding("TZif").CopyTo(tzif, 0);
+            Ascii("TZif").CopyTo(tzif, 0);
             tzif[39] = 1;
             tzif[43] = 4;
             BitConverter.GetBytes(offset * 60).Reverse().ToArray().CopyTo(tzif, 44);
-            Encoding("XST").CopyTo(tzif, 50);
+            Ascii("XST").CopyTo(tzif, 50);
             File.WriteAllBytes(tzFile, tzif);
             Environment.SetEnvironmentVariable("TZ", tzFile);
             TimeZoneInfo.ClearCachedData();
         }
 
-        static byte[] Encoding(string text) => System.Text.Encoding.ASCII.GetBytes(text);
+        static byte[] Ascii(string text) => System.Text.Encoding.ASCII.GetBytes(text);
 
         // Pumps messages until the form's own timer has lit the letters once.
         static void WaitForTick(ScreenSaverForm form)
