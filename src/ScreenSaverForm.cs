@@ -212,9 +212,10 @@ namespace Wortuhr
             int i;
             // Schaltet die Minute um, läuft zuerst die Animation; die Minute wird vorher gemerkt,
             // damit ein Tick während der Animation sie nicht erneut startet.
-            if (System.DateTime.Now.Minute != this.letzteMinute)
+            int minute = System.DateTime.Now.Minute;
+            if (minute != this.letzteMinute)
             {
-                this.letzteMinute = System.DateTime.Now.Minute;
+                this.letzteMinute = minute;
                 animation();
             }
             // Every tick first resets all letters to the inactive colour, so nothing lit for the
