@@ -86,8 +86,8 @@ namespace Wortuhr
             this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
             if (SubKeyExist("SOFTWARE\\Wortuhr"))
             {
-                Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE\\Wortuhr");
-                this.BackColor = System.Drawing.ColorTranslator.FromWin32(System.Convert.ToInt32(key.GetValue("Hintergrundfarbe")));
+                using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE\\Wortuhr"))
+                    this.BackColor = System.Drawing.ColorTranslator.FromWin32(System.Convert.ToInt32(key.GetValue("Hintergrundfarbe")));
             }
             else
             {

@@ -91,14 +91,14 @@ namespace Wortuhr
                 {
                 if (SubKeyExist("SOFTWARE\\Wortuhr"))
                 {
-                RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Wortuhr");
-                mbuchstabengroesse = Convert.ToInt32(key.GetValue("Buchstabengroesse").ToString());
+                using (RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Wortuhr"))
+                    mbuchstabengroesse = Convert.ToInt32(key.GetValue("Buchstabengroesse").ToString());
                 }
 
                 if (SubKeyExist("SOFTWARE\\Wortuhr"))
                 {
-                RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Wortuhr");
-                temp_schriftart = key.GetValue("Schriftart").ToString();
+                using (RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Wortuhr"))
+                    temp_schriftart = key.GetValue("Schriftart").ToString();
                 }
                 }
                 catch (Exception)
@@ -127,8 +127,8 @@ namespace Wortuhr
             { 
             if (SubKeyExist("SOFTWARE\\Wortuhr"))
             {
-                RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Wortuhr");
-                buchstabenfarbe_aktiv = ColorTranslator.FromWin32(Convert.ToInt32(key.GetValue("BuchstabenfarbeAktiv")));
+                using (RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Wortuhr"))
+                    buchstabenfarbe_aktiv = ColorTranslator.FromWin32(Convert.ToInt32(key.GetValue("BuchstabenfarbeAktiv")));
             }
             else
             {
@@ -137,8 +137,8 @@ namespace Wortuhr
 
             if (SubKeyExist("SOFTWARE\\Wortuhr"))
             {
-                RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Wortuhr");
-                buchstabenfarbe_inaktiv = ColorTranslator.FromWin32(Convert.ToInt32(key.GetValue("Buchstabenfarbe")));
+                using (RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Wortuhr"))
+                    buchstabenfarbe_inaktiv = ColorTranslator.FromWin32(Convert.ToInt32(key.GetValue("Buchstabenfarbe")));
             }
             else
             {
@@ -146,8 +146,8 @@ namespace Wortuhr
             }
             if (SubKeyExist("SOFTWARE\\Wortuhr"))
             {
-                RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Wortuhr");
-                hintergrundfarbe = ColorTranslator.FromWin32(Convert.ToInt32(key.GetValue("Hintergrundfarbe")));
+                using (RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Wortuhr"))
+                    hintergrundfarbe = ColorTranslator.FromWin32(Convert.ToInt32(key.GetValue("Hintergrundfarbe")));
             }
             else
             {
@@ -185,6 +185,7 @@ namespace Wortuhr
             {
                 return false;
             }
+            key.Close();
             return true;
         }
         /// <summary>
