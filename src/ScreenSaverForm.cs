@@ -132,7 +132,7 @@ namespace Wortuhr
             }
             else
             {
-                buchstabenfarbe_aktiv = ColorTranslator.FromWin32(Convert.ToInt32(16777215));
+                buchstabenfarbe_aktiv = ColorTranslator.FromWin32(16777215);
             }
 
             if (SubKeyExist("SOFTWARE\\Wortuhr"))
@@ -142,7 +142,7 @@ namespace Wortuhr
             }
             else
             {
-                buchstabenfarbe_inaktiv = ColorTranslator.FromWin32(Convert.ToInt32(7421504));
+                buchstabenfarbe_inaktiv = ColorTranslator.FromWin32(7421504);
             }
             if (SubKeyExist("SOFTWARE\\Wortuhr"))
             {
@@ -151,14 +151,14 @@ namespace Wortuhr
             }
             else
             {
-                hintergrundfarbe = ColorTranslator.FromWin32(Convert.ToInt32(0));
+                hintergrundfarbe = ColorTranslator.FromWin32(0);
             }
             }
             catch (Exception)
             {
-                buchstabenfarbe_aktiv = ColorTranslator.FromWin32(Convert.ToInt32(16777215));
-                buchstabenfarbe_inaktiv = ColorTranslator.FromWin32(Convert.ToInt32(7421504));
-                hintergrundfarbe = ColorTranslator.FromWin32(Convert.ToInt32(0));
+                buchstabenfarbe_aktiv = ColorTranslator.FromWin32(16777215);
+                buchstabenfarbe_inaktiv = ColorTranslator.FromWin32(7421504);
+                hintergrundfarbe = ColorTranslator.FromWin32(0);
             }
 
             // Timer für die Aktualisierung der Uhrzeit starten
@@ -234,7 +234,7 @@ namespace Wortuhr
             int einermin;
             // einermin is the last digit of the minute, read from its decimal text. 7 stays 7, and
             // 47 becomes 7.
-            if (Convert.ToInt16(dt.Minute.ToString().Length) == 1)
+            if (dt.Minute.ToString().Length == 1)
             {
                 einermin = dt.Minute;
             }
