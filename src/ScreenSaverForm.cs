@@ -81,8 +81,8 @@ namespace Wortuhr
                 lbls[i].Location = new System.Drawing.Point(xpos + position, ypos); // Setze die richtige Position aller Label
                 lbls[i].Size = new System.Drawing.Size(iScreenHeight / 10, iScreenHeight / 10); // Setze die Größe der Label
                 lbls[i].TextAlign = System.Drawing.ContentAlignment.MiddleCenter; // Richte den Text im Label an der Mitte aus
-                int mbuchstabengroesse = 30;
-                string temp_schriftart = "Arial";
+                int buchstabengroesse = 30;
+                string schriftart = "Arial";
                 // A missing value makes GetValue return null, and ToString then throws, which
                 // lands in the catch with size 30. A missing Buchstabengroesse also skips the font
                 // read and leaves Arial. A missing Schriftart resets a size that was already read
@@ -92,27 +92,27 @@ namespace Wortuhr
                 if (SubKeyExist("SOFTWARE\\Wortuhr"))
                 {
                 using (RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Wortuhr"))
-                    mbuchstabengroesse = Convert.ToInt32(key.GetValue("Buchstabengroesse").ToString());
+                    buchstabengroesse = Convert.ToInt32(key.GetValue("Buchstabengroesse").ToString());
                 }
 
                 if (SubKeyExist("SOFTWARE\\Wortuhr"))
                 {
                 using (RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Wortuhr"))
-                    temp_schriftart = key.GetValue("Schriftart").ToString();
+                    schriftart = key.GetValue("Schriftart").ToString();
                 }
                 }
                 catch (Exception)
                 {
-                   mbuchstabengroesse = 30;
+                   buchstabengroesse = 30;
                     
                 }
 
                 // A size of zero or above 50 falls back to 30 points.
-                if (mbuchstabengroesse == 0 || mbuchstabengroesse > 50) 
+                if (buchstabengroesse == 0 || buchstabengroesse > 50) 
                 { 
-                 mbuchstabengroesse = 30;
+                 buchstabengroesse = 30;
                 }
-                lbls[i].Font = new System.Drawing.Font(new System.Drawing.FontFamily(temp_schriftart),mbuchstabengroesse, System.Drawing.FontStyle.Regular);  
+                lbls[i].Font = new System.Drawing.Font(new System.Drawing.FontFamily(schriftart),buchstabengroesse, System.Drawing.FontStyle.Regular);  
 
                 this.Controls.Add(lbls[i]); // Füge das Label in das Controller-Objekt ein
                 position = position + (iScreenWidth / 20);
