@@ -244,7 +244,6 @@ namespace Wortuhr
             }
             int h = dt.Hour;
 
-            #region gruppe3
             // WAR replaces IST when the last digit of the minute is 1 or 2, at minute 16, and at
             // minutes 46–47 and 51–54. At 14:47 this gives "ES WAR GERADE VIERTEL VOR DREI".
             if ((einermin >= 1 & einermin < 3) || (m >= 16 && m < 17) || ((m >= 46 && m <= 47) || (m >= 51 && m <= 54)))
@@ -277,7 +276,6 @@ namespace Wortuhr
                         break;
                 }
             }
-            #endregion
 
             // From minute 23 on, the phrases count toward the coming hour, so the hour word is
             // taken from h + 1. At 14:25 h becomes 15 and DREI lights, giving "ES IST GLEICH HALB
@@ -287,7 +285,6 @@ namespace Wortuhr
                 h++;
             }
 
-            #region vorigeStunde
             // This test has to stay in step with the WAR/IST test above, so GERADE lights exactly
             // when WAR does. The "< 3" there and the "<= 2" here select the same integers.
             if ((einermin >= 1 & einermin <= 2) || (m >= 16 && m < 17) || ((m >= 46 && m <= 47) || (m >= 51 && m <= 54)))
@@ -477,7 +474,6 @@ namespace Wortuhr
                 this.lbls[126].ForeColor = this.buchstabenfarbe_aktiv;
                 this.lbls[127].ForeColor = this.buchstabenfarbe_aktiv;
             }
-            #endregion
         }
 
         /// <summary>
